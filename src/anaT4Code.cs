@@ -1,0 +1,208 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Quiz screen for test 4: same flow as test 3 with an English target, four text options and
+/// pronunciation playback, using its own slice of the shared arrays.
+/// </summary>
+public class anaT4Code : MonoBehaviour {
+
+  public GUISkin testGUIskin;
+  private bool allO;
+
+  public Texture2D specIcon;
+  public Texture2D p2Texture;
+  public Texture2D t3Icon;
+  public Texture2D btn2Texture;
+  public string stringOfKeyin = "";
+  public Texture2D btnTexture;
+
+  private pubvar xxx = new pubvar();
+  private int testnum = 4;
+  /// <summary>
+  /// Offset of this test's items in the shared arrays: item n is at n + 3*(mypicknum-1). Example:
+  /// mypicknum 2 gives base 3, so item 1 reads index 4.
+  /// </summary>
+  private int xitembase = 3* (pubvar.mypicknum-1) ;
+  private GUIStyle guiStyle = new GUIStyle(); //create a new variable
+  private GUIStyle guiStyle2 = new GUIStyle(); //create a new variable
+  private GUIStyle guiStyle3 = new GUIStyle(); //create a new variable
+  private GUIStyle guiStyle4 = new GUIStyle(); //create a new variable
+
+  private AudioSource xaudio;
+  private string soundFile;
+  private string xy1;
+  private bool toggleErrOnly = true;
+
+  // Use this for initialization
+  void Start ()
+  {
+    
+    pubvar.myScreenW =  Screen.width;
+    xxx.AdjScale();
+		
+    // Finds the first item not marked right; a loop that finishes without a break leaves i at
+    // numWdLearn+1, meaning all items are right.
+    pubvar.xitem = 1;
+    pubvar.xEnd = false;
+    int i = 1;
+    for(;i<= pubvar.numWdLearn;i++)
+    { 
+      if(!pubvar.mypick.rightwrong[i+xitembase]) 
+      { 
+        pubvar.xitem =  i;
+        break;
+      }
+    }
+    if(i == pubvar.numWdLearn+1) { allO = true;   }
+
+    //     ---*** if all items are right set toggle status to false ***--
+    if (allO) 
+    { toggleErrOnly = false ; pubvar.xitem = 1; }
+		else
+		{ toggleErrOnly = true ;  // default no error only
+			// Only items before the last are loaded on entry; when the last item is the first
+			// wrong one, its data and sound are not loaded here.
+			if( pubvar.xitem < pubvar.numWdLearn) {X4test();}
+		}
+  } 
+  
+ 
+  void OnApplicationQuit()
+  {
+    Application.CancelQuit(); //Should prevent quiting :-/
+  }
+	// Update is called once per frame
+	void Update ()
+  {
+  }
+
+  void Awake()
+  {
+
+  }
+
+  void OnGUI() {
+    // Absolute index of the current item, recomputed each OnGUI pass because Prev/Next change
+    // xitem.
+    int xii = pubvar.xitem+xitembase ; //item2 or item3 
+
+    // Must precede the drawing calls so the fixed coordinates below are scaled to the screen.
+    GUIUtility.ScaleAroundPivot (pubvar.scale, pubvar.pivotPoint);
+    GUI.skin = testGUIskin;
+
+    // Title
+    guiStyle.alignment = TextAnchor.MiddleCenter;
+    guiStyle.fontSize = 36;
+    GUI.Label(new Rect(0, 0, pubvar.myScreenW, 40), pubvar.testTitles[4],guiStyle);
+
+    // Item count 
+    guiStyle.fontSize = 32;
+    pubvar.TheXitem(0,530,guiStyle);
+
+    // Error only
+    guiStyle4 = GUI.skin.toggle;
+    guiStyle4.fontSize = 32;
+    toggleErrOnly = GUI.Toggle(new Rect(pubvar.myScreenW/2+40, 520 , 70 ,70 ), toggleErrOnly , pubvar.StrTable[46] ,testGUIskin.customStyles[0]); // ERROR ONLY
+   
+    // Play voice 
+    guiStyle2 = GUI.skin.button;
+    guiStyle2.fontSize = 32;
+    guiStyle2.alignment = TextAnchor.MiddleCenter;
+
+    Event e = Event.current;
+		// F10 replays the current word; only KeyDown events trigger it, so one press plays once.
+		if( GUI.Button(new Rect(pubvar.myScreenW/2+5, 675, pubvar.myScreenW/2-5, 75),btnTexture, guiStyle2 ) ||
+    (e.type == EventType.KeyDown && e.keyCode == KeyCode.F10) )
+         		
+    {   soundFile = pubvar.mydic.fn[pubvar.mypick.pwid[xii]] ;
+         StartCoroutine(PlaySingleSound(soundFile)); 
+    }
+    guiStyle.fontSize = 56;
+    guiStyle.normal.textColor = Color.red;
+    // Target word
+    GUI.Label (new Rect(30, 40, pubvar.myScreenW-25, 130), pubvar.xtarget,guiStyle);
+    guiStyle.normal.textColor = pubvar.mycolor6;
+    // options
+    guiStyle3 = GUI.skin.button;
+    guiStyle3.fontSize = 36;
+    guiStyle3.alignment = TextAnchor.MiddleLeft;
+		guiStyle3.wordWrap = false;
+    guiStyle.fontSize = 36;
+    GUI.Label (new Rect(0, 0+188  , 20, 75), "1" ,guiStyle);
+    GUI.Label (new Rect(25, 0+170  , pubvar.myScreenW-25, 75), pubvar.xoopt1 ,guiStyle3);
+    GUI.Label (new Rect(0, 80+188 , 20, 75), "2",guiStyle);
+    GUI.Label (new Rect(25, 80+170 , pubvar.myScreenW-25, 75), pubvar.xoopt2 ,guiStyle3) ;
+    GUI.Label (new Rect(0, 160+188, 20, 75), "3",guiStyle);
+    GUI.Label (new Rect(25, 160+170, pubvar.myScreenW-25, 75), pubvar.xoopt3,guiStyle3);
+    GUI.Label (new Rect(0, 240+188, 20, 75), "4" ,guiStyle);
+    GUI.Label (new Rect(25, 240+170, pubvar.myScreenW-25, 75), pubvar.xoopt4,guiStyle3);
+
+    // right  or wrong display
+    pubvar.rightAndwrong(0, 490, testnum,xii,guiStyle);
+
+    // Prev next exit buttons placements
+    guiStyle2 = GUI.skin.button;
+    guiStyle2.fontSize = 32;
+    guiStyle2.alignment = TextAnchor.MiddleCenter;
+    xy1 =  pubvar.xitem > 1? pubvar.StrTable[52]:pubvar.StrTable[53]; // "Prev item":"Cant back"
+    // Prev is drawn only past the first item; moveNxtPre may move xitem before the decrement check
+    // runs.
+    if (pubvar.xitem > 1 &&  GUI.Button(new Rect(5,595, pubvar.myScreenW/2-5 , 75), xy1,guiStyle2))
+    { xxx.moveNxtPre(-1,toggleErrOnly,xitembase);
+
+      if( pubvar.xitem > 1) 
+      { pubvar.xitem-- ;
+        X4test() ;
+      }
+    }
+    xy1 = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
+    // Next shows once the next slot holds an answer, or on the last item, where its label reads
+    // "Test completed".
+    if (pubvar.mypick.youranswer[xii+1] !=null || pubvar.xitem== pubvar.numWdLearn )
+    {	// SHOW NEXT BUTTON, since its answered ...if completed next button will return to menu.
+      if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), xy1, guiStyle2))
+    { xxx.moveNxtPre(1,toggleErrOnly,xitembase);
+ 
+      // At the last item xitem stays unchanged and only moveNxtPre runs.
+      if( pubvar.xitem < pubvar.numWdLearn ) { pubvar.xitem++ ; X4test() ;}
+    }
+    }
+    // Exit button
+    if (GUI.Button(new Rect(5, 675, pubvar.myScreenW/2-5, 75),pubvar.StrTable[0], guiStyle2))
+    {
+       Application.LoadLevel ("anasel");  // exit to test menu
+    }
+  }
+
+  /// <summary>
+  /// Copies the current item's target word and options into the shared display fields, then
+  /// auto-plays its pronunciation.
+  /// </summary>
+  void X4test()
+  { int i=pubvar.xitem+xitembase;
+    // load word ZI
+    pubvar.xtarget = pubvar.mydic.engword[pubvar.mypick.pwid[i]] ;
+    pubvar.xoopt1 = pubvar.mypick.myopt1[i] ; 
+    pubvar.xoopt2 = pubvar.mypick.myopt2[i] ; 
+    pubvar.xoopt3 = pubvar.mypick.myopt3[i] ; 
+    pubvar.xoopt4 = pubvar.mypick.myopt4[i] ; 
+    
+    // Start auto play 
+    soundFile = pubvar.mydic.fn[pubvar.mypick.pwid[i]] ;
+    StartCoroutine(PlaySingleSound(soundFile));
+  }
+
+  /// <summary>
+  /// Adds a new AudioSource per call so plays can overlap; each is removed after its clip length.
+  /// The clip must exist under Resources/voices.
+  /// </summary>
+  IEnumerator PlaySingleSound(string ysoundFile) {
+    AudioSource yaudio = GetComponent<AudioSource>();
+    yaudio = (AudioSource)gameObject.AddComponent("AudioSource");
+    yaudio.clip = (AudioClip)Resources.Load("voices/"+ysoundFile);
+    yaudio.Play();
+    yield return new WaitForSeconds(yaudio.clip.length);
+    Destroy(yaudio);
+  }
+}
