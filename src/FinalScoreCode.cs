@@ -53,8 +53,8 @@ public class FinalScoreCode : MonoBehaviour {
 			finalstr=finalstr+pubvar.StrTable[3]+pubvar.atxt1+"\n";
 
 		}
-		// Ranks are listed starting from index 3 up to and including NumRanks.
-		for(int i=3;i<=pubvar.NumRanks;i++){
+		// Ranks are listed from index 1 up to and including NumRanks.
+		for(int i=1;i<=pubvar.NumRanks;i++){
 			if(pubvar.RanktoggleTxt[i]){
 				finalstr=finalstr+"["+pubvar.RanktestTitles[i]+"]";
 			}
@@ -147,6 +147,10 @@ public class FinalScoreCode : MonoBehaviour {
 			StartCoroutine(SaveScoreToDB());
 		}		
 		
+		if(GUI.Button(new Rect(5,630,pubvar.myScreenW/6-5,100), pubvar.StrTable[172], guiStyle2)){
+			Application.LoadLevel("bargraphScene");
+		}
+
 		if(GUI.Button(new Rect(pubvar.myScreenW-(pubvar.myScreenW/6+5),630,pubvar.myScreenW/6,100), pubvar.StrTable[0], guiStyle2)){
 			// Clears every score, count and time, including the totals in column 0, before
 			// returning to test selection.

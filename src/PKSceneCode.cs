@@ -53,8 +53,6 @@ public class PKSceneCode : MonoBehaviour
 
        // Matches the reset applied by both answer buttons.
        pubvar.timeRemaining = 18f;
-       // Start of the index block for the answers this screen records.
-       pubvar.mypicknum = 100;
        pubvar.MyMsgBox = true;
    }
 

@@ -54,7 +54,10 @@ namespace UnityEngine
             return Flush();
         }
 
-        /// <summary>Carries out one command and returns what it printed: events, then the screen if it changed.</summary>
+        /// <summary>
+        /// Carries out one command in the next frame, draws its result in the frame after, and returns
+        /// what it printed: events, then the screen if it changed.
+        /// </summary>
         public static string Do(string command)
         {
             string[] words = command.Trim().Split(' ', 3);
@@ -81,11 +84,8 @@ namespace UnityEngine
                 Print("?? " + command);
                 return Flush();
             }
-            if (!Ended)
-            {
-                Frame(true);
-                Settle();
-            }
+            for (int i = 0; i < 2 && !Ended; i++) Frame(true);
+            Settle();
             return Flush();
         }
 

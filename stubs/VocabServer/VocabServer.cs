@@ -5,7 +5,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 
-public static class Program
+public static class VocabServer
 {
     public static void Main(string[] args)
     {
