@@ -83,8 +83,8 @@ public static class Game
         }
     }
 
-    /// <summary>A new start of the program at scene, with what a login sets when loggedIn.</summary>
-    public static string Start(string scene, bool loggedIn = false)
+    /// <summary>A new start of the program at scene, with what a login sets when loggedIn, and then what setup sets.</summary>
+    public static string Start(string scene, bool loggedIn = false, Action setup = null)
     {
         Reply = null;
         ServerDown = false;
@@ -102,6 +102,7 @@ public static class Game
         Array.Clear(pubvar.oxs, 0, pubvar.oxs.Length);
         Array.Clear(pubvar.mypick.youranswer, 0, pubvar.mypick.youranswer.Length);
         Array.Clear(pubvar.mypick.rightwrong, 0, pubvar.mypick.rightwrong.Length);
+        if (setup != null) setup();
         return Player.Start(scene);
     }
 
@@ -150,8 +151,8 @@ public static class Game
         return Do("key Alpha" + (right ? p : p % 4 + 1));
     }
 
-    public static bool Requested(string path)
+    public static int Requested(string path)
     {
-        lock (Requests) return Requests.Any(r => r.StartsWith(path));
+        lock (Requests) return Requests.Count(r => r.StartsWith(path));
     }
 }

@@ -32,12 +32,12 @@ public class StartAndLoginTests
         Game.Type(1, "");
         Game.Click("Login");
         Assert.True(Game.Shows(T[6]));
-        Assert.False(Game.Requested("/testing/loginget3rd.php"));
+        Assert.Equal(0, Game.Requested("/testing/loginget3rd.php"));
 
         Game.Type(1, "pw");
         Game.Click("Login");
         Assert.True(Game.Shows(T[16]));
-        Assert.True(Game.Requested("/testing/loginget3rd.php email=a@b.c"));
+        Assert.Equal(1, Game.Requested("/testing/loginget3rd.php email=a@b.c"));
         Assert.Equal(0, pubvar.LoginSuccessFlag);
     }
 
@@ -119,12 +119,12 @@ public class StartAndLoginTests
         Game.Type(2, "");
         Game.Click("註冊");
         Assert.True(Game.Shows(T[75] + T[80]));
-        Assert.False(Game.Requested("/testing/AAA-regsave.php"));
+        Assert.Equal(0, Game.Requested("/testing/AAA-regsave.php"));
 
         Game.Type(2, "pw");
         Game.Click("註冊");
         Assert.True(Game.Shows(T[82]));
-        Assert.True(Game.Requested("/testing/AAA-regsave.php permit_ID=0912345678&xname=Amy&xpasswd=pw&xemail=r@b.c&swIDcode=00zz"));
+        Assert.Equal(1, Game.Requested("/testing/AAA-regsave.php permit_ID=0912345678&xname=Amy&xpasswd=pw&xemail=r@b.c&swIDcode=00zz"));
         Assert.Contains("-> open " + pubvar.ChatAddr, Game.Click("加公司的LINE"));
         Assert.Contains("-> scene MainScene", Game.Click("返回"));
     }
@@ -162,7 +162,7 @@ public class StartAndLoginTests
         string shown = Game.Click("離開");
         Assert.DoesNotContain("-> quit", shown);
         Assert.True(Game.Shows(T[17]));
-        Assert.True(Game.Requested("/testing/loginOnline.php email=&numOnLine=0"));
+        Assert.Equal(1, Game.Requested("/testing/loginOnline.php email=&numOnLine=0"));
         Assert.Equal(0, pubvar.LoginSuccessFlag);
 
         Game.Start("CopyrightScene", loggedIn: true);
