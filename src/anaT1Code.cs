@@ -65,8 +65,8 @@ public class anaT1Code : MonoBehaviour
        else
        {
 	   toggleErrOnly = true;
-           if( pubvar.xitem < pubvar.numWdLearn )  X1test();
        }
+       X1test();
    }
 
    void OnApplicationQuit()

@@ -62,10 +62,8 @@ public class anaT3Code : MonoBehaviour {
         pubvar.xitem = 1; }
 		else
 		{ toggleErrOnly = true ;  // default no error only
-			// The last item is never loaded here, so its target, options and auto-play are not set
-			// on entry when it is the first wrong one.
-			if( pubvar.xitem < pubvar.numWdLearn) {X3test();}
 		}
+		X3test();
   } 
   
  

@@ -61,10 +61,8 @@ public class anaT4Code : MonoBehaviour {
     { toggleErrOnly = false ; pubvar.xitem = 1; }
 		else
 		{ toggleErrOnly = true ;  // default no error only
-			// Only items before the last are loaded on entry; when the last item is the first
-			// wrong one, its data and sound are not loaded here.
-			if( pubvar.xitem < pubvar.numWdLearn) {X4test();}
 		}
+		X4test();
   } 
   
  

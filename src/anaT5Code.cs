@@ -56,10 +56,8 @@ public class anaT5Code : MonoBehaviour {
     { toggleErrOnly = false ; pubvar.xitem = 1; }
 		else
 		{ toggleErrOnly = true ;  // default no error only
-			// Only items before the last are loaded on entry, so a wrong last item is not loaded
-			// here.
-			if( pubvar.xitem < pubvar.numWdLearn) {X5test();}
 		}
+		X5test();
   } 
   
  

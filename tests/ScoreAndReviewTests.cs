@@ -118,6 +118,19 @@ public class ScoreAndReviewTests
     }
 
     [Fact]
+    public void ReviewOfATestAllRightStartsAtItsFirstItem()
+    {
+        TestScreensTests.Take(2);
+        for (int i = 0; i < 100; i++) Game.Answer(right: true);
+        Game.Click(T[43]);
+        Game.Click(T[66]);
+        Game.Click(pubvar.testTitles[2]);
+        Assert.True(Game.Shows(T[45] + 1 + T[40]));
+        Assert.True(Game.Shows("label " + pubvar.mydic.engword[pubvar.mypick.pwid[101]]));
+        Assert.True(Game.Shows("toggle [ ] " + T[46]));
+    }
+
+    [Fact]
     public void MoveNxtPreStopsShortOfTheNearestWrongAnswerInEitherDirection()
     {
         Game.Start("selecttestScene", loggedIn: true);
