@@ -22,7 +22,6 @@ namespace UnityEngine
                 c.gameObject.components.Remove(c);
                 Player.StopRoutines(c);
             }
-            if (obj is GameObject g) Player.objects.Remove(g);
         }
 
         public static Object Instantiate(Object original)

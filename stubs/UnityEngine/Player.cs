@@ -19,6 +19,7 @@ namespace UnityEngine
 
         internal static List<GameObject> objects = new List<GameObject>();
         internal static string pendingScene;
+        static bool undrawn;
         static double time;
         static int frame;
         static StringBuilder output = new StringBuilder();
@@ -49,7 +50,8 @@ namespace UnityEngine
             Ended = false;
             printed = new List<string>();
             pendingScene = scene;
-            Frame(false);
+            LoadScene();
+            Frame();
             Settle();
             return Flush();
         }
@@ -73,7 +75,7 @@ namespace UnityEngine
                         break;
                     case "wait":
                         int frames = (int)Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / Time.deltaTime);
-                        for (int i = 1; i < frames && !Ended; i++) Frame(true);
+                        for (int i = 2; i < frames && !Ended; i++) Frame();
                         break;
                     case "quit": Application.Quit(); break;
                     default: Print("?? commands: click N, type N TEXT, key NAME, wait S, quit"); return Flush();
@@ -84,20 +86,19 @@ namespace UnityEngine
                 Print("?? " + command);
                 return Flush();
             }
-            for (int i = 0; i < 2 && !Ended; i++) Frame(true);
+            for (int i = 0; i < 2 && !Ended; i++) Frame();
             Settle();
             return Flush();
         }
 
-        /// <summary>Runs frames while a scene change or a coroutine waiting for the next frame is pending.</summary>
+        /// <summary>Runs frames while a new scene is undrawn or a coroutine waits for the next frame.</summary>
         static void Settle()
         {
-            for (int i = 0; i < 30 && !Ended && (pendingScene != null || routines.Any(r => r.nextFrame)); i++) Frame(true);
+            for (int i = 0; i < 30 && !Ended && (undrawn || routines.Any(r => r.nextFrame)); i++) Frame();
         }
 
-        static void Frame(bool tick)
+        static void Frame()
         {
-            if (pendingScene != null) LoadScene();
             frame++;
             foreach (Component c in Components().Where(c => !c.awoken).ToList()) { c.awoken = true; Call(c, "Awake"); }
             foreach (Component c in Components().Where(c => !c.started).ToList()) { c.started = true; Call(c, "Start"); }
@@ -107,10 +108,12 @@ namespace UnityEngine
             GUI.drawn = new List<string>();
             CallAll("OnGUI");
             Screen = GUI.drawn;
+            undrawn = false;
             GUI.clickAt = GUI.typeAt = -1;
             Event.current.type = EventType.Repaint;
             Event.current.keyCode = KeyCode.None;
-            if (tick) time += Time.deltaTime;
+            time += Time.deltaTime;
+            if (pendingScene != null) LoadScene();
         }
 
         static void LoadScene()
@@ -128,6 +131,7 @@ namespace UnityEngine
             GameObject scene = new GameObject { name = name };
             objects.Add(scene);
             build(scene);
+            undrawn = true;
             Print("-> scene " + name);
         }
 
