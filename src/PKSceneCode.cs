@@ -222,9 +222,12 @@ public class PKSceneCode : MonoBehaviour
 
    /// <summary>
    /// GenItems returning false means no items remain. xEnd then stops further generation.
+   /// The last item's timeline and sounds are stopped first, so they cannot run into the next one.
    /// </summary>
    void modifyoxs()
    {
+	StopAllCoroutines();
+	foreach (AudioSource a in GetComponents<AudioSource>()) Destroy(a);
 	if (xxx.GenItems(true)==true)
 	{
 	   StartCoroutine(XPKtest());

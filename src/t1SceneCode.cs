@@ -199,6 +199,7 @@ public class t1SceneCode : MonoBehaviour
 	{
 		// Ends any pending sound coroutine before the next item is loaded.
 		StopAllCoroutines();
+		foreach (AudioSource a in GetComponents<AudioSource>()) Destroy(a);
 		// Exact ordinal comparison, so any difference in case or spacing counts as wrong.
 		if (pubvar.mydic.engword[pubvar.myoptions[0]] == y1)
 		{

@@ -229,6 +229,7 @@ public class t2SceneCode : MonoBehaviour
 		int i = pubvar.xitem + xitembase;
 		
 		StopAllCoroutines();
+		foreach (AudioSource a in GetComponents<AudioSource>()) Destroy(a);
 		
 		// Right means the chosen option has the same dictionary index as the asked word. An option
 		// with the same meaning text but another index counts as wrong.

@@ -218,6 +218,7 @@ public class t3SceneCode : MonoBehaviour
 		// Must come before X3test: stopping coroutines afterwards would end the playback X3test
 		// starts for the next item.
 		StopAllCoroutines();
+		foreach (AudioSource a in GetComponents<AudioSource>()) Destroy(a);
 		
 		// Right means the chosen option has the same dictionary index as the asked word.
 		if (pubvar.myoptions[0] == pubvar.myoptions[x1])

@@ -283,6 +283,7 @@ public class t4SceneCode : MonoBehaviour
         int xitemx=pubvar.xitem+xitembase;
         // Halts running sound coroutines before the next item starts its own.
         StopAllCoroutines();
+        foreach (AudioSource a in GetComponents<AudioSource>()) Destroy(a);
         if (pubvar.myoptions[0] == pubvar.myoptions[x1])
         {
             pubvar.oxs[0, tt]++;
@@ -392,6 +393,7 @@ public class t4SceneCode : MonoBehaviour
                     if (k < 9)
                     {
                         k++; // 換下一個字
+                        m = -1; // the next candidate is checked against every pick again
                     } else {
                         // With no candidate left after slot 9, a fixed word replaces slot 9.
                         fakestr[9] = "computer";

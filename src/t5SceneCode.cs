@@ -229,6 +229,7 @@ public class t5SceneCode : MonoBehaviour
         // A stopped Play4Sound never reaches its own reset, so the highlight is cleared here;
         // otherwise a button would stay lit into the next item.
         StopAllCoroutines();
+        foreach (AudioSource a in GetComponents<AudioSource>()) Destroy(a);
         rePaintBtn();
         if (pubvar.myoptions[0] == pubvar.myoptions[x1])
         {

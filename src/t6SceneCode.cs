@@ -185,6 +185,7 @@ public class t6SceneCode : MonoBehaviour {
 		// Stop any playback still running so its highlight steps cannot continue into the next
 		// item. Then clear all highlights.
 		StopAllCoroutines ();
+		foreach (AudioSource a in GetComponents<AudioSource>()) Destroy(a);
 		rePaintBtn ();
 
 		// An answer is right when the chosen option holds the same entry as the target,

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -159,6 +160,7 @@ public class TestScreensTests
         Game.Click("O" + T[54]);
         Game.Click("O" + T[54]);
         Assert.True(Game.Shows(T[147] + "<color=blue>2</color>"));
+        Assert.Single(Regex.Matches(Game.Do("wait 6"), "play plsAnswer")); // an answer ends the last item's timeline
         Game.Click("X" + T[54]);
         Assert.True(Game.Shows(T[147] + "<color=blue>0</color>"));
         Game.Click(T[144]);

@@ -91,6 +91,11 @@ namespace UnityEngine
         {
             return gameObject == null ? null : gameObject.GetComponent<T>();
         }
+
+        public T[] GetComponents<T>() where T : Component
+        {
+            return gameObject.components.OfType<T>().ToArray();
+        }
     }
 
     public class Behaviour : Component { }
