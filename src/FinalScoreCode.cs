@@ -80,9 +80,8 @@ public class FinalScoreCode : MonoBehaviour {
 					finalstr=finalstr+((pubvar.oxs[0,i]>=70)? pubvar.StrTable[160]:pubvar.StrTable[161]);
 					pass5=pass5+((pubvar.oxs[0,i]>=70)?1:0);
 				}
-				// The integer product is divided by 100 before the float cast, so the result is
-				// already truncated, e.g. 73*950/100 gives 693.
-				finalstr=finalstr+pubvar.StrTable[70]+Mathf.RoundToInt((float)(pubvar.oxs[0,i]*pubvar.TotalNumVoc/100));
+				// The product is divided as a float and rounded, e.g. 73*1082/100 gives 790.
+				finalstr=finalstr+pubvar.StrTable[70]+Mathf.RoundToInt((float)(pubvar.oxs[0,i]*pubvar.TotalNumVoc)/100);
 				pubvar.oxs[0,0]+=pubvar.oxs[0,i];		pubvar.oxs[2,0]+=pubvar.oxs[2,i];
 			} 
 			else {
@@ -141,8 +140,9 @@ public class FinalScoreCode : MonoBehaviour {
 			Application.LoadLevel("anasel");
 		} 
 		
-		// The retry button appears only after a failed upload.
+		// The retry button appears only after a failed upload, and is hidden while its upload runs.
 		if(sendStatus==false && GUI.Button(new Rect(412,625,200,50), pubvar.StrTable[159], guiStyle2)){
+			sendStatus=true;
 			myMsg2=string.Empty;
 			StartCoroutine(SaveScoreToDB());
 		}		
@@ -196,7 +196,7 @@ public class FinalScoreCode : MonoBehaviour {
 		yield return www;
 		string xpath;
 
-		// A failure is either a transport error or a reply that starts with '-'; in mode 2 either
+		// A failure is a transport error, an empty reply or a reply that starts with '-'; in mode 2 any
 		// case also saves a screenshot.
 		if(!string.IsNullOrEmpty(www.error)){
 			sendStatus = false;
@@ -213,8 +213,7 @@ public class FinalScoreCode : MonoBehaviour {
 		} else {
 		 string tmp = www.text;
 		myMsg2=pubvar.StrTable[67];
-		 // An empty reply makes tmp[0] throw.
-		 if(tmp[0]=='-'){ sendStatus = false;
+		 if(tmp.Length==0 || tmp[0]=='-'){ sendStatus = false;
 			if(pubvar.xmode==2){
 				xpath=pubvar.myTitle+pubvar.myServerDate+pubvar.myUserName
 				+pubvar.myServerTime.Substring(0, 2)

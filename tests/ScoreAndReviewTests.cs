@@ -26,7 +26,7 @@ public class ScoreAndReviewTests
         for (int i = 0; i < 100; i++) Game.Answer(right: i % 5 != 0);
         Assert.Contains("-> scene FinalScoreScene", Game.Click(T[43]));
         Assert.True(Game.Shows(T[58] + 2 + T[59] + "<color=blue>80</color>" + T[166] + T[60]));
-        Assert.True(Game.Shows(T[160] + T[70] + 865));
+        Assert.True(Game.Shows(T[160] + T[70] + 866));
         Assert.True(Game.Shows(T[58] + 1 + T[62]));
         Assert.True(Game.Shows(T[63] + "<color=blue>80</color>" + T[167]));
         Assert.True(Game.Shows("[" + pubvar.RanktestTitles[1] + "]"));
