@@ -245,10 +245,7 @@ public class PKSceneCode : MonoBehaviour
    /// </summary>
    IEnumerator PlaySingleSound(int whx)
    {
-       // The value from GetComponent is replaced on the next line.
-       AudioSource yaudio = GetComponent<AudioSource>();
-
-       yaudio = gameObject.AddComponent<AudioSource>();
+       AudioSource yaudio = gameObject.AddComponent<AudioSource>();
 
        string  soundFile = pubvar.mydic.fn[pubvar.myoptions[whx]];
        yaudio.clip = (AudioClip)Resources.Load("voices/" + soundFile);
@@ -263,9 +260,7 @@ public class PKSceneCode : MonoBehaviour
 
    IEnumerator PlayOtherSound(string fnx)
    {
-       AudioSource yaudio = GetComponent<AudioSource>();
-
-       yaudio = gameObject.AddComponent<AudioSource>();
+       AudioSource yaudio = gameObject.AddComponent<AudioSource>();
 
        yaudio.clip = (AudioClip)Resources.Load(fnx);
        yaudio.Play();

@@ -182,9 +182,7 @@ public class anaT1Code : MonoBehaviour
 
    IEnumerator PlaySingleSound( string ysoundFile)
    {
-       AudioSource yaudio = GetComponent<AudioSource>();
-
-       yaudio = gameObject.AddComponent<AudioSource>(); 
+       AudioSource yaudio = gameObject.AddComponent<AudioSource>();
 
        yaudio.clip = (AudioClip)Resources.Load("voices/" + ysoundFile);
        yaudio.Play();

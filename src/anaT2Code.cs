@@ -204,9 +204,7 @@ public class anaT2Code : MonoBehaviour
 
    IEnumerator PlaySingleSound( string ysoundFile)
    {
-       AudioSource yaudio = GetComponent<AudioSource>();
-
-       yaudio = gameObject.AddComponent<AudioSource>(); 
+       AudioSource yaudio = gameObject.AddComponent<AudioSource>();
 
        yaudio.clip = (AudioClip)Resources.Load("voices/" + ysoundFile);
        yaudio.Play();

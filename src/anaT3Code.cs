@@ -201,8 +201,7 @@ public class anaT3Code : MonoBehaviour {
   /// destroyed once its clip length has elapsed.
   /// </summary>
   IEnumerator PlaySingleSound(string ysoundFile) {
-    AudioSource yaudio = GetComponent<AudioSource>();
-    yaudio = (AudioSource)gameObject.AddComponent("AudioSource");
+    AudioSource yaudio = gameObject.AddComponent<AudioSource>();
     // Clip is read from Resources/voices by file name; the cast and clip.length assume the file
     // exists.
     yaudio.clip = (AudioClip)Resources.Load("voices/"+ysoundFile);

@@ -196,8 +196,7 @@ public class anaT4Code : MonoBehaviour {
   /// The clip must exist under Resources/voices.
   /// </summary>
   IEnumerator PlaySingleSound(string ysoundFile) {
-    AudioSource yaudio = GetComponent<AudioSource>();
-    yaudio = (AudioSource)gameObject.AddComponent("AudioSource");
+    AudioSource yaudio = gameObject.AddComponent<AudioSource>();
     yaudio.clip = (AudioClip)Resources.Load("voices/"+ysoundFile);
     yaudio.Play();
     yield return new WaitForSeconds(yaudio.clip.length);

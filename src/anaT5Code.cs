@@ -180,8 +180,7 @@ public class anaT5Code : MonoBehaviour {
  /// Resources/voices.
  /// </summary>
  IEnumerator PlaySingleSound(string ysoundFile) {
-    AudioSource yaudio = GetComponent<AudioSource>();
-    yaudio = (AudioSource)gameObject.AddComponent("AudioSource");
+    AudioSource yaudio = gameObject.AddComponent<AudioSource>();
     yaudio.clip = (AudioClip)Resources.Load("voices/"+ysoundFile);
     yaudio.Play();
     yield return new WaitForSeconds(yaudio.clip.length);

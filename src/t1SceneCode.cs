@@ -238,8 +238,7 @@ public class t1SceneCode : MonoBehaviour
 	IEnumerator PlaySingleSound(int whx)
 	{
 		//For type 1 test, use myoptions[0]
-		AudioSource yaudio = GetComponent<AudioSource>();
-		yaudio = (AudioSource)this.gameObject.AddComponent("AudioSource");
+		AudioSource yaudio = gameObject.AddComponent<AudioSource>();
 			
 		string soundFile = pubvar.mydic.fn[pubvar.myoptions[whx]];
 			yaudio.clip=Resources.Load("voices/" + soundFile)as AudioClip;

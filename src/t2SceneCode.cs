@@ -267,8 +267,7 @@ public class t2SceneCode : MonoBehaviour
 	/// </summary>
 	IEnumerator PlaySingleSound(int whx)
 	{
-		AudioSource yaudio = GetComponent<AudioSource>();
-		yaudio = (AudioSource)this.gameObject.AddComponent("AudioSource");
+		AudioSource yaudio = gameObject.AddComponent<AudioSource>();
 			
 		string soundFile = pubvar.mydic.fn[pubvar.myoptions[whx]];
 			yaudio.clip=Resources.Load("voices/" + soundFile)as AudioClip;

@@ -256,8 +256,7 @@ public class t5SceneCode : MonoBehaviour
     /// </summary>
     IEnumerator Play4Sound()
     {
-        AudioSource yaudio = GetComponent<AudioSource>();
-        yaudio = gameObject.AddComponent<AudioSource>();
+        AudioSource yaudio = gameObject.AddComponent<AudioSource>();
 
         for (int whx = 1; whx <= 4; whx++)
         {
@@ -292,8 +291,7 @@ public class t5SceneCode : MonoBehaviour
 
     IEnumerator PlaySingleSound(int whx)
     {
-        AudioSource yaudio = GetComponent<AudioSource>();
-        yaudio = gameObject.AddComponent<AudioSource>();
+        AudioSource yaudio = gameObject.AddComponent<AudioSource>();
         string soundFile = pubvar.mydic.fn[pubvar.myoptions[whx]];
         yaudio.clip = (AudioClip)Resources.Load("voices/"+soundFile);
         yaudio.Play();

@@ -213,10 +213,9 @@ public class t6SceneCode : MonoBehaviour {
 	IEnumerator Play4Sound ()
 	{
 
-		var yaudio = GetComponent<AudioSource>();//宣告聲音
 		// Each playback adds its own AudioSource, so a replay can sound alongside the sequence. It
 		// is removed after its clip.
-		yaudio = (AudioSource)gameObject.AddComponent("AudioSource");
+		AudioSource yaudio = gameObject.AddComponent<AudioSource>();//宣告聲音
 
 		// Options 1–4 play in order. Each step highlights the current button and restores the
 		// previous one.
@@ -251,8 +250,7 @@ public class t6SceneCode : MonoBehaviour {
 	IEnumerator PlaySingleSound (int whx)
 	{
 
-		var yaudio = GetComponent<AudioSource>();
-		yaudio = (AudioSource)gameObject.AddComponent("AudioSource");
+		AudioSource yaudio = gameObject.AddComponent<AudioSource>();
 
 		string soundFile = pubvar.mydic.fn [pubvar.myoptions [whx]];	
 		yaudio.clip = (AudioClip) Resources.Load ("voices/" + soundFile);

@@ -48,11 +48,6 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        public Component AddComponent(string className)
-        {
-            return AddComponent(Type.GetType("UnityEngine." + className));
-        }
-
         internal Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type);
