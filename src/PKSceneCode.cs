@@ -18,7 +18,7 @@ public class PKSceneCode : MonoBehaviour
    /// Created with new rather than attached, so it is only used as a holder for helper calls.
    /// </summary>
    pubvar xxx = new pubvar();
-   private string xy1, xy2;
+   private string xy2;
 
    /// <summary>
    /// Only timeStr is used here. The countdown itself runs on pubvar.timeRemaining.

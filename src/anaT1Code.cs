@@ -13,16 +13,14 @@ public class anaT1Code : MonoBehaviour
    public Texture2D btn2Texture;
    public string stringOfKeyin;
    public Texture2D btnTexture;
-   AudioSource xaudio; 
-   private static AudioClip mySound;
    string soundFile;
    string xy1;
    pubvar xxx = new pubvar();
    int testnum=1;
    /// <summary>
-   /// Left at 0, so items are read from indices 1 to numWdLearn.
+   /// Test 1 comes first, so its items are read from indices 1 to numWdLearn.
    /// </summary>
-   int xitembase;
+   int xitembase = 0;
 
    GUIStyle guiStyle = new GUIStyle();
    GUIStyle guiStyle2 = new GUIStyle();

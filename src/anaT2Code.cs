@@ -13,7 +13,6 @@ public class anaT2Code : MonoBehaviour
    public Texture2D btn2Texture;
    public string stringOfKeyin;
    public Texture2D btnTexture;
-   AudioSource xaudio; 
    string soundFile;
    string xy1;
    bool toggleErrOnly;

@@ -29,7 +29,6 @@ public class anaT3Code : MonoBehaviour {
   private GUIStyle guiStyle3 = new GUIStyle(); //create a new variable
   private GUIStyle guiStyle4 = new GUIStyle(); //create a new variable
 
-  private AudioSource xaudio;
   private string  soundFile;
   private string xy1;
   private bool toggleErrOnly = true;

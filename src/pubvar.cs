@@ -270,15 +270,12 @@ public partial class pubvar{
    public static  bool MyMsgBox = false;
    public static bool MyYNdiag = false;
    public static bool MyYesBtn = false;
-   private int i;
-   private int j;
    public static int numWdLearn=mypicknum-1;//要學的新詞數量 
    public static string PKAuth;
    public static bool[] MydoWindow = new bool[6];
    public static float baseW=1024;
    public static float baseH=768;
    public static string xtarget;
-   private string targetAvoidStr;
    public static string xoopt1;
    public static string xoopt2;
    public static string xoopt3;

@@ -19,7 +19,6 @@ public class t1SceneCode : MonoBehaviour
 	public string stringOfKeyin;
 	public Texture2D btnTexture;
 	
-	string xy1;
 	string xy2;
 	string xy3;
 	

@@ -18,7 +18,6 @@ public class t3SceneCode : MonoBehaviour
 	public string stringOfKeyin;
 	public Texture2D btnTexture;
 	
-	string xy1;
 	string xy2;
 	
 	pubvar xxx = new pubvar();

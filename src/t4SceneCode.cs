@@ -18,7 +18,7 @@ public class t4SceneCode : MonoBehaviour
     public string stringOfKeyin;
     public Texture2D btnTexture;
     HHFtimer myTimer = new HHFtimer();
-    private string xy1, xy2;
+    private string xy2;
     private int testnum=4;
     /// <summary>
     /// Per-test offset into the shared mypick record arrays, read once when the component is

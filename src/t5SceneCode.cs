@@ -20,7 +20,7 @@ public class t5SceneCode : MonoBehaviour
     HHFtimer myTimer = new HHFtimer();
     public Texture2D xtmp;
     public Texture2D ytmp;	
-    private string xy1, xy2;
+    private string xy2;
     private int testnum=5;
     /// <summary>
     /// Base offset for this test's records. With blocks of mypicknum-1 it follows test 4's block,

@@ -13,7 +13,6 @@ public class t6SceneCode : MonoBehaviour {
 	public string stringOfKeyin;
 	public Texture2D btnTexture;
 	pubvar xxx = new pubvar ();
-	string xy1;
 	string xy2;
 	HHFtimer myTimer = new HHFtimer ();
 	int testnum=6;
