@@ -18,13 +18,13 @@ public class PKSceneCode : MonoBehaviour
    /// Created with new rather than attached, so it is only used as a holder for helper calls.
    /// </summary>
    pubvar xxx = new pubvar();
-   private string xy2;
+   private string stopBtnTxt;
 
    /// <summary>
    /// Only timeStr is used here. The countdown itself runs on pubvar.timeRemaining.
    /// </summary>
    HHFtimer myTimer = new HHFtimer();
-   string xy3;
+   string promptTxt;
 
    int testnum=1;
 
@@ -68,13 +68,13 @@ public class PKSceneCode : MonoBehaviour
        // The mm:ss countdown is shown only during the last 11 seconds.
        if( pubvar.timeRemaining>0 && pubvar.timeRemaining <= 11f )
        {
-	       xy3 = pubvar.StrTable[149] + myTimer.timeStr(pubvar.timeRemaining);
+	       promptTxt = pubvar.StrTable[149] + myTimer.timeStr(pubvar.timeRemaining);
        }
        // Uses 0.01 rather than 0, so the stop message still appears when the timer lands on a tiny
        // positive value.
        if(pubvar.timeRemaining<0.01 )
        {
-	       xy3 = pubvar.StrTable[150];
+	       promptTxt = pubvar.StrTable[150];
        }
    }
 
@@ -114,7 +114,7 @@ public class PKSceneCode : MonoBehaviour
 
        guiStyle.fontSize = 48;
        guiStyle.normal.textColor = pubvar.mycolor6;
-       GUI.Label(new Rect(0, 450, pubvar.myScreenW/2, 50), xy3, guiStyle);
+       GUI.Label(new Rect(0, 450, pubvar.myScreenW/2, 50), promptTxt, guiStyle);
 
        guiStyle2 = GUI.skin.textField;
        guiStyle2.fontSize = 60;
@@ -136,7 +136,7 @@ public class PKSceneCode : MonoBehaviour
        // item while items remain.
        if (GUI.Button(new Rect(pubvar.myScreenW/2+5,510,pubvar.myScreenW/4-5,120), "O"+pubvar.StrTable[54], guiStyle2))
        {
-	      xy3 = "";
+	      promptTxt = "";
 	      ContNum = ContNum + 1;
 	      pubvar.timeRemaining = 18f;
 	      if(pubvar.xEnd!=true)
@@ -148,7 +148,7 @@ public class PKSceneCode : MonoBehaviour
        // Wrong answer: the streak drops to zero. Otherwise the same as the right-answer button.
        if (GUI.Button(new Rect(3*pubvar.myScreenW/4+5,510,pubvar.myScreenW/4-5,120), "X"+pubvar.StrTable[54], guiStyle2))
        {
-	      xy3  = string.Empty;
+	      promptTxt  = string.Empty;
 	      ContNum = 0;
 	      pubvar.timeRemaining = 18f;
 	      if(pubvar.xEnd!=true)
@@ -161,7 +161,7 @@ public class PKSceneCode : MonoBehaviour
        // Reveals the answer by showing xoopt1 in place of the prompt.
        if (GUI.Button(new Rect(5,510,pubvar.myScreenW/2-5,120), pubvar.StrTable[144], guiStyle2))
        {
-	      xy3 =pubvar.StrTable[145];
+	      promptTxt =pubvar.StrTable[145];
 	      pubvar.xtarget=pubvar.xoopt1;
        }
 
@@ -169,13 +169,13 @@ public class PKSceneCode : MonoBehaviour
 
        if(pubvar.xEnd!=true)
        {
-          // xy2 is set only while the test runs, so the label keeps its last value after xEnd.
-          xy2 = pubvar.StrTable[41];
+          // stopBtnTxt is set only while the test runs, so the label keeps its last value after xEnd.
+          stopBtnTxt = pubvar.StrTable[41];
        }
 
        xxx.myDrawWin();
 
-       if (GUI.Button(new Rect(5, 640, pubvar.myScreenW/2-5, 120), xy2,guiStyle2))
+       if (GUI.Button(new Rect(5, 640, pubvar.myScreenW/2-5, 120), stopBtnTxt,guiStyle2))
        {   
             Application.LoadLevel("selecttestScene");
        }
@@ -208,7 +208,7 @@ public class PKSceneCode : MonoBehaviour
        yield return new WaitForSeconds(3);
 
        StartCoroutine(PlayOtherSound("plsAnswer"));
-       xy3 = pubvar.StrTable[149];
+       promptTxt = pubvar.StrTable[149];
 
        yield return new WaitForSeconds(2);
        StartCoroutine(PlayOtherSound("countdownclock"));
@@ -216,7 +216,7 @@ public class PKSceneCode : MonoBehaviour
        yield return new WaitForSeconds(12);   // wait for answering
 
        StartCoroutine(PlayOtherSound("StopAnswering"));  
-       xy3 = pubvar.StrTable[150];
+       promptTxt = pubvar.StrTable[150];
    }
 
 

@@ -14,7 +14,7 @@ public class anaT1Code : MonoBehaviour
    public string stringOfKeyin;
    public Texture2D btnTexture;
    string soundFile;
-   string xy1;
+   string btnTxt;
    pubvar xxx = new pubvar();
    int testnum=1;
    /// <summary>
@@ -126,10 +126,10 @@ public class anaT1Code : MonoBehaviour
        guiStyle2.alignment = TextAnchor.MiddleCenter;
 
 
-       xy1 = (pubvar.xitem >1) ?  pubvar.StrTable[52]  : pubvar.StrTable[53];
+       btnTxt = (pubvar.xitem >1) ?  pubvar.StrTable[52]  : pubvar.StrTable[53];
        if(pubvar.xitem >1)
        {
-	  if (GUI.Button(new Rect(5,500,pubvar.myScreenW/2-5,120), xy1,guiStyle2))
+	  if (GUI.Button(new Rect(5,500,pubvar.myScreenW/2-5,120), btnTxt,guiStyle2))
           {
 	      // moveNxtPre may move xitem itself. The step below applies only if the item is still
 	      // above 1.
@@ -143,11 +143,11 @@ public class anaT1Code : MonoBehaviour
        }
 
 
-       xy1 = (pubvar.xitem < pubvar.numWdLearn) ?  pubvar.StrTable[54] : pubvar.StrTable[55];
+       btnTxt = (pubvar.xitem < pubvar.numWdLearn) ?  pubvar.StrTable[54] : pubvar.StrTable[55];
        // Next is offered only when the following slot has an answer or this is the last item.
        if( (pubvar.mypick.youranswer[myitem+1] != null)|| pubvar.xitem == pubvar.numWdLearn)
        {
-	  if (GUI.Button(new Rect(pubvar.myScreenW/2+5,500,pubvar.myScreenW/2-5,120), xy1,guiStyle2))
+	  if (GUI.Button(new Rect(pubvar.myScreenW/2+5,500,pubvar.myScreenW/2-5,120), btnTxt,guiStyle2))
           {
 	      xxx.moveNxtPre(1,toggleErrOnly, xitembase);
 	      if(pubvar.xitem < pubvar.numWdLearn) 

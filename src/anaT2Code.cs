@@ -14,7 +14,7 @@ public class anaT2Code : MonoBehaviour
    public string stringOfKeyin;
    public Texture2D btnTexture;
    string soundFile;
-   string xy1;
+   string btnTxt;
    bool toggleErrOnly;
    pubvar xxx = new pubvar();
    int testnum=2;
@@ -151,10 +151,10 @@ public class anaT2Code : MonoBehaviour
        guiStyle2.fontSize   = 32;
        guiStyle2.alignment = TextAnchor.MiddleCenter;
 
-       xy1 = (pubvar.xitem >1) ?  pubvar.StrTable[52]  : pubvar.StrTable[53];
+       btnTxt = (pubvar.xitem >1) ?  pubvar.StrTable[52]  : pubvar.StrTable[53];
        if(pubvar.xitem >1)
        {
-	  if (GUI.Button(new Rect(5,595,pubvar.myScreenW/2-5,75), xy1,guiStyle2))
+	  if (GUI.Button(new Rect(5,595,pubvar.myScreenW/2-5,75), btnTxt,guiStyle2))
           {
 	      // moveNxtPre may already change xitem. The decrement is guarded again afterwards.
 	      xxx.moveNxtPre(-1,toggleErrOnly, xitembase);
@@ -167,11 +167,11 @@ public class anaT2Code : MonoBehaviour
        }
 
 
-       xy1 = (pubvar.xitem < pubvar.numWdLearn) ?  pubvar.StrTable[54]  : pubvar.StrTable[55];
+       btnTxt = (pubvar.xitem < pubvar.numWdLearn) ?  pubvar.StrTable[54]  : pubvar.StrTable[55];
        // Next shows only if the next slot holds an answer, or this is the last item.
        if((pubvar.mypick.youranswer[myitem+1] != null)|| pubvar.xitem == pubvar.numWdLearn)
        {
-	  if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595,pubvar.myScreenW/2-5,75), xy1,guiStyle2))
+	  if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595,pubvar.myScreenW/2-5,75), btnTxt,guiStyle2))
           {
 	      xxx.moveNxtPre(1,toggleErrOnly, xitembase);
 	      if(pubvar.xitem < pubvar.numWdLearn) 

@@ -30,7 +30,7 @@ public class anaT3Code : MonoBehaviour {
   private GUIStyle guiStyle4 = new GUIStyle(); //create a new variable
 
   private string  soundFile;
-  private string xy1;
+  private string btnTxt;
   private bool toggleErrOnly = true;
 
   // Use this for initialization
@@ -147,8 +147,8 @@ public class anaT3Code : MonoBehaviour {
     guiStyle2.alignment = TextAnchor.MiddleCenter;
     // The Prev button is drawn only when xitem > 1, so the "Cant back" text is never shown by this
     // button.
-    xy1 =  pubvar.xitem > 1? pubvar.StrTable[52]:pubvar.StrTable[53]; // "Prev item":"Cant back"
-    if (pubvar.xitem > 1 &&  GUI.Button(new Rect(5,595, pubvar.myScreenW/2-5 , 75), xy1,guiStyle2))
+    btnTxt =  pubvar.xitem > 1? pubvar.StrTable[52]:pubvar.StrTable[53]; // "Prev item":"Cant back"
+    if (pubvar.xitem > 1 &&  GUI.Button(new Rect(5,595, pubvar.myScreenW/2-5 , 75), btnTxt,guiStyle2))
     { xxx.moveNxtPre(-1,toggleErrOnly,xitembase);
 
       if( pubvar.xitem > 1) 
@@ -156,12 +156,12 @@ public class anaT3Code : MonoBehaviour {
         X3test()  ;
       }
     }
-    xy1 = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
+    btnTxt = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
     // Next appears once the following slot has an answer, or on the last item where it reads "Test
     // completed".
     if (pubvar.mypick.youranswer[xii+1] !=null || pubvar.xitem== pubvar.numWdLearn )
     {	// SHOW NEXT BUTTON, since its answered ...if completed next button will return to menu.
-      if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), xy1, guiStyle2))
+      if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), btnTxt, guiStyle2))
     { xxx.moveNxtPre(1,toggleErrOnly,xitembase);
  
       // On the last item no index is advanced, so pressing Next there only calls moveNxtPre.

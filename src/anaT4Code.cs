@@ -30,7 +30,7 @@ public class anaT4Code : MonoBehaviour {
   private GUIStyle guiStyle4 = new GUIStyle(); //create a new variable
 
   private string soundFile;
-  private string xy1;
+  private string btnTxt;
   private bool toggleErrOnly = true;
 
   // Use this for initialization
@@ -142,10 +142,10 @@ public class anaT4Code : MonoBehaviour {
     guiStyle2 = GUI.skin.button;
     guiStyle2.fontSize = 32;
     guiStyle2.alignment = TextAnchor.MiddleCenter;
-    xy1 =  pubvar.xitem > 1? pubvar.StrTable[52]:pubvar.StrTable[53]; // "Prev item":"Cant back"
+    btnTxt =  pubvar.xitem > 1? pubvar.StrTable[52]:pubvar.StrTable[53]; // "Prev item":"Cant back"
     // Prev is drawn only past the first item; moveNxtPre may move xitem before the decrement check
     // runs.
-    if (pubvar.xitem > 1 &&  GUI.Button(new Rect(5,595, pubvar.myScreenW/2-5 , 75), xy1,guiStyle2))
+    if (pubvar.xitem > 1 &&  GUI.Button(new Rect(5,595, pubvar.myScreenW/2-5 , 75), btnTxt,guiStyle2))
     { xxx.moveNxtPre(-1,toggleErrOnly,xitembase);
 
       if( pubvar.xitem > 1) 
@@ -153,12 +153,12 @@ public class anaT4Code : MonoBehaviour {
         X4test() ;
       }
     }
-    xy1 = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
+    btnTxt = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
     // Next shows once the next slot holds an answer, or on the last item, where its label reads
     // "Test completed".
     if (pubvar.mypick.youranswer[xii+1] !=null || pubvar.xitem== pubvar.numWdLearn )
     {	// SHOW NEXT BUTTON, since its answered ...if completed next button will return to menu.
-      if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), xy1, guiStyle2))
+      if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), btnTxt, guiStyle2))
     { xxx.moveNxtPre(1,toggleErrOnly,xitembase);
  
       // At the last item xitem stays unchanged and only moveNxtPre runs.

@@ -18,7 +18,7 @@ public class anaT5Code : MonoBehaviour {
   public Texture2D btnTexture;
 
   private string soundFile;
-  private string xy1;
+  private string btnTxt;
   private pubvar xxx = new pubvar();
   private int testnum = 5;
   /// <summary>
@@ -134,10 +134,10 @@ public class anaT5Code : MonoBehaviour {
     guiStyle2 = GUI.skin.button;
     guiStyle2.fontSize = 32;
     guiStyle2.alignment = TextAnchor.MiddleCenter;
-    xy1 =  pubvar.xitem > 1? pubvar.StrTable[52]:pubvar.StrTable[53]; // "Prev item":"Cant back"
+    btnTxt =  pubvar.xitem > 1? pubvar.StrTable[52]:pubvar.StrTable[53]; // "Prev item":"Cant back"
     // Prev is drawn only past item 1; moveNxtPre runs first and may change xitem before the
     // decrement.
-    if (pubvar.xitem > 1 &&  GUI.Button(new Rect(5,595, pubvar.myScreenW/2-5 , 75), xy1,guiStyle2))
+    if (pubvar.xitem > 1 &&  GUI.Button(new Rect(5,595, pubvar.myScreenW/2-5 , 75), btnTxt,guiStyle2))
     { xxx.moveNxtPre(-1,toggleErrOnly,xitembase);
 
       if( pubvar.xitem > 1) 
@@ -145,11 +145,11 @@ public class anaT5Code : MonoBehaviour {
         X5test()  ;
       }
     }
-    xy1 = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
+    btnTxt = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
     // Next appears once the next slot holds an answer, or on the last item to finish the test.
     if (pubvar.mypick.youranswer[xii+1] !=null || pubvar.xitem== pubvar.numWdLearn)
     {	// SHOW NEXT BUTTON, since its answered ...if completed next button will return to menu.
-      if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), xy1, guiStyle2))
+      if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), btnTxt, guiStyle2))
     { xxx.moveNxtPre(1,toggleErrOnly,xitembase);
  
       if( pubvar.xitem < pubvar.numWdLearn ) { pubvar.xitem++ ; X5test()  ;}

@@ -19,9 +19,6 @@ public class t1SceneCode : MonoBehaviour
 	public string stringOfKeyin;
 	public Texture2D btnTexture;
 	
-	string xy2;
-	string xy3;
-	
 	pubvar xxx = new pubvar();
 	HHFtimer myTimer = new HHFtimer();
 	int testnum = 1;
@@ -115,8 +112,7 @@ public class t1SceneCode : MonoBehaviour
 		
 		// Shows typed length against the target's length, e.g. "abc" against a seven-letter word
 		// shows 3/7.
-		xy3 = pubvar.StrTable[35] + stringOfKeyin.Length + "/" + pubvar.xoopt1.Length + ")";
-		GUI.Label(new Rect(0, 320, pubvar.myScreenW, 32), xy3, guiStyle);
+		GUI.Label(new Rect(0, 320, pubvar.myScreenW, 32), pubvar.StrTable[35] + stringOfKeyin.Length + "/" + pubvar.xoopt1.Length + ")", guiStyle);
 		
 		//TextField
 		guiStyle4 = GUI.skin.textField;
@@ -152,8 +148,7 @@ public class t1SceneCode : MonoBehaviour
 		
 		xxx.showRightWrong(5, 470, testnum, guiStyle);
 			
-		xy2 = xxx.CngBtnTxt(testnum);
-		if (GUI.Button(new Rect(5, 640, pubvar.myScreenW/2-5, 120), xy2, guiStyle2))
+		if (GUI.Button(new Rect(5, 640, pubvar.myScreenW/2-5, 120), xxx.CngBtnTxt(testnum), guiStyle2))
 		{			
 			// Before the test ends this raises the confirm dialog; JmpNxtTstScn is called in both
 			// cases.

@@ -18,8 +18,6 @@ public class t3SceneCode : MonoBehaviour
 	public string stringOfKeyin;
 	public Texture2D btnTexture;
 	
-	string xy2;
-	
 	pubvar xxx = new pubvar();
 	HHFtimer myTimer = new HHFtimer();
 	int testnum = 3;
@@ -152,9 +150,7 @@ public class t3SceneCode : MonoBehaviour
 		guiStyle2.fontSize = 32;
 		guiStyle2.alignment = TextAnchor.MiddleCenter;
 		
-		xy2 = xxx.CngBtnTxt(testnum);
-		
-		if (GUI.Button(new Rect(5, 660, pubvar.myScreenW/2-5, 85), xy2, guiStyle2))
+		if (GUI.Button(new Rect(5, 660, pubvar.myScreenW/2-5, 85), xxx.CngBtnTxt(testnum), guiStyle2))
 		{			
 			if(!pubvar.xEnd && !pubvar.MyYNdiag)
 			{

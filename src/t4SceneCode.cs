@@ -18,7 +18,6 @@ public class t4SceneCode : MonoBehaviour
     public string stringOfKeyin;
     public Texture2D btnTexture;
     HHFtimer myTimer = new HHFtimer();
-    private string xy2;
     private int testnum=4;
     /// <summary>
     /// Per-test offset into the shared mypick record arrays, read once when the component is
@@ -192,8 +191,7 @@ public class t4SceneCode : MonoBehaviour
         guiStyle2.fontSize = 32;
         guiStyle2.alignment = TextAnchor.MiddleCenter;
 
-        xy2=xxx.CngBtnTxt(testnum);
-        if (GUI.Button (new Rect (5, 660, pubvar.myScreenW/2 - 5, 85), xy2,guiStyle2)) {
+        if (GUI.Button (new Rect (5, 660, pubvar.myScreenW/2 - 5, 85), xxx.CngBtnTxt(testnum),guiStyle2)) {
             // While the test runs, the first press raises the yes/no prompt drawn below;
             // JmpNxtTstScn is called on every press either way.
             if (!pubvar.xEnd && !pubvar.MyYNdiag)

@@ -20,7 +20,6 @@ public class t5SceneCode : MonoBehaviour
     HHFtimer myTimer = new HHFtimer();
     public Texture2D xtmp;
     public Texture2D ytmp;	
-    private string xy2;
     private int testnum=5;
     /// <summary>
     /// Base offset for this test's records. With blocks of mypicknum-1 it follows test 4's block,
@@ -172,10 +171,9 @@ public class t5SceneCode : MonoBehaviour
         guiStyle2.fontSize = 32;
 
 
-        xy2=xxx.CngBtnTxt(testnum);
         // Full width here, since this screen has no replay button beside it. Highlights are
         // cleared before the screen may change.
-        if (GUI.Button (new Rect (5, 660, pubvar.myScreenW-5, 85), xy2,guiStyle2)) {
+        if (GUI.Button (new Rect (5, 660, pubvar.myScreenW-5, 85), xxx.CngBtnTxt(testnum),guiStyle2)) {
             rePaintBtn();
             if (!pubvar.xEnd && !pubvar.MyYNdiag)
             {

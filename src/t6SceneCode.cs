@@ -13,7 +13,6 @@ public class t6SceneCode : MonoBehaviour {
 	public string stringOfKeyin;
 	public Texture2D btnTexture;
 	pubvar xxx = new pubvar ();
-	string xy2;
 	HHFtimer myTimer = new HHFtimer ();
 	int testnum=6;
 	GUIStyle guiStyle = new GUIStyle ();
@@ -132,8 +131,7 @@ public class t6SceneCode : MonoBehaviour {
 		guiStyle2.fontSize = 32;
 
 
-		xy2 = xxx.CngBtnTxt (testnum);
-		if (GUI.Button (new Rect (5, 660, (pubvar.myScreenW - 5), 85), xy2, guiStyle2)) {
+		if (GUI.Button (new Rect (5, 660, (pubvar.myScreenW - 5), 85), xxx.CngBtnTxt (testnum), guiStyle2)) {
 			rePaintBtn ();
 			// While the test runs, the first press opens the yes/no dialog.
 			if (!pubvar.xEnd && !pubvar.MyYNdiag) {pubvar.MyYNdiag = true;}
