@@ -83,7 +83,7 @@ public class anaT3Code : MonoBehaviour {
   void OnGUI() {
     // Absolute index of the current item in the shared arrays; recomputed every OnGUI pass because
     // xitem changes on Prev/Next.
-    int xii = pubvar.xitem+xitembase ; //item2 or item3 
+    int myitem = pubvar.xitem+xitembase ;
 
     // Scaling must come before any GUI call so every fixed rectangle below is drawn in the scaled
     // layout.
@@ -115,7 +115,7 @@ public class anaT3Code : MonoBehaviour {
 		if( GUI.Button(new Rect(pubvar.myScreenW/2+5, 675, pubvar.myScreenW/2-5, 75),btnTexture, guiStyle2 ) ||
     (e.type == EventType.KeyDown && e.keyCode == KeyCode.F10) )
          		
-    {   soundFile = pubvar.mydic.fn[pubvar.mypick.pwid[xii]] ;
+    {   soundFile = pubvar.mydic.fn[pubvar.mypick.pwid[myitem]] ;
          StartCoroutine(PlaySingleSound(soundFile)); 
     }
     guiStyle.fontSize = 56;
@@ -139,7 +139,7 @@ public class anaT3Code : MonoBehaviour {
     GUI.Label (new Rect(25, 240+170, pubvar.myScreenW-25, 75), pubvar.xoopt4,guiStyle3);
 
     // right  or wrong display
-    pubvar.rightAndwrong(0, 490, testnum,xii,guiStyle);
+    pubvar.rightAndwrong(0, 490, testnum,myitem,guiStyle);
 
     // Prev next exit buttons placements
     guiStyle2 = GUI.skin.button;
@@ -159,7 +159,7 @@ public class anaT3Code : MonoBehaviour {
     btnTxt = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
     // Next appears once the following slot has an answer, or on the last item where it reads "Test
     // completed".
-    if (pubvar.mypick.youranswer[xii+1] !=null || pubvar.xitem== pubvar.numWdLearn )
+    if (pubvar.mypick.youranswer[myitem+1] !=null || pubvar.xitem== pubvar.numWdLearn )
     {	// SHOW NEXT BUTTON, since its answered ...if completed next button will return to menu.
       if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), btnTxt, guiStyle2))
     { xxx.moveNxtPre(1,toggleErrOnly,xitembase);

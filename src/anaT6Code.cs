@@ -78,7 +78,7 @@ public class anaT6Code : MonoBehaviour {
   
   void OnGUI() {
     // Absolute index of the current item, recomputed each pass.
-    int xii = pubvar.xitem+xitembase ; //item2 or item3 
+    int myitem = pubvar.xitem+xitembase ;
 
     GUIUtility.ScaleAroundPivot (pubvar.scale, pubvar.pivotPoint);
     GUI.skin = testGUIskin;
@@ -129,7 +129,7 @@ public class anaT6Code : MonoBehaviour {
     }
 
     // right  or wrong display
-    pubvar.rightAndwrong(0, 490, testnum,xii,guiStyle);
+    pubvar.rightAndwrong(0, 490, testnum,myitem,guiStyle);
 
     // Prev next exit buttons placements
     guiStyle2 = GUI.skin.button;
@@ -147,7 +147,7 @@ public class anaT6Code : MonoBehaviour {
     }
     btnTxt = pubvar.xitem < pubvar.numWdLearn ? pubvar.StrTable[54]:pubvar.StrTable[55]; // "Next item":"Test completed"
     // Next appears once the next slot holds an answer, or on the last item.
-    if (pubvar.mypick.youranswer[xii+1] !=null || pubvar.xitem== pubvar.numWdLearn)
+    if (pubvar.mypick.youranswer[myitem+1] !=null || pubvar.xitem== pubvar.numWdLearn)
     {	// SHOW NEXT BUTTON, since its answered ...if completed next button will return to menu.
       if (GUI.Button(new Rect(pubvar.myScreenW/2+5,595, pubvar.myScreenW/2-5, 75), btnTxt, guiStyle2))
     { xxx.moveNxtPre(1,toggleErrOnly,xitembase);

@@ -18,7 +18,7 @@ public class t6SceneCode : MonoBehaviour {
 	GUIStyle guiStyle = new GUIStyle ();
 	GUIStyle guiStyle2 = new GUIStyle ();
 	/// <summary>
-	/// Each pick holds five items, so pick 3 starts at index 10. This is evaluated when the
+	/// Test 6's records follow the blocks of tests 1 to 5. This is evaluated when the
 	/// component is created, before Start runs.
 	/// </summary>
 	int xitembase = 5 * (pubvar.mypicknum - 1);
@@ -88,37 +88,37 @@ public class t6SceneCode : MonoBehaviour {
 			xxx.ResetAllmyWin(0);
 		} 
 		// Two columns share the width minus 35 pixels of margin. A width of 1080 gives 522.
-		int wlx = (pubvar.myScreenW - 35) /2;
+		int extraw = (pubvar.myScreenW - 35) /2;
 		GUI.Label(new Rect (0, 170, 20, 85), "1", guiStyle);
-		if (GUI.Button (new Rect (25, 170, wlx, 85), btnTexture , testGUIskin.customStyles [2])) {
+		if (GUI.Button (new Rect (25, 170, extraw, 85), btnTexture , testGUIskin.customStyles [2])) {
 			StartCoroutine (PlaySingleSound (1));
 		}				
-		if (GUI.Button (new Rect (30+ wlx,170,wlx,85), "1", guiStyle2)  || (e.type == EventType.KeyDown && (e.keyCode == KeyCode.Alpha1 || e.keyCode == KeyCode.Keypad1))){
+		if (GUI.Button (new Rect (30+ extraw,170,extraw,85), "1", guiStyle2)  || (e.type == EventType.KeyDown && (e.keyCode == KeyCode.Alpha1 || e.keyCode == KeyCode.Keypad1))){
 			if (!pubvar.xEnd) {	modifyoxs(testnum,1,pubvar.xoopt1);}
 		}
 		
 		GUI.Label(new Rect (0, 260, 20, 85), "2", guiStyle);
-		if (GUI.Button (new Rect (25, 260, wlx, 85), btnTexture , testGUIskin.customStyles [3])) {
+		if (GUI.Button (new Rect (25, 260, extraw, 85), btnTexture , testGUIskin.customStyles [3])) {
 			StartCoroutine (PlaySingleSound (2));
 		}
 
-		if (GUI.Button (new Rect (30 + wlx,260,wlx,85), "2", guiStyle2) || (e.type == EventType.KeyDown && (e.keyCode == KeyCode.Alpha2 || e.keyCode == KeyCode.Keypad2))){
+		if (GUI.Button (new Rect (30 + extraw,260,extraw,85), "2", guiStyle2) || (e.type == EventType.KeyDown && (e.keyCode == KeyCode.Alpha2 || e.keyCode == KeyCode.Keypad2))){
 			if (!pubvar.xEnd) { modifyoxs(testnum,2,pubvar.xoopt2);}
 		}	
 		
 		GUI.Label(new Rect (0, 350, 20, 85), "3", guiStyle);
-		if (GUI.Button (new Rect (25, 350, wlx, 85), btnTexture , testGUIskin.customStyles [4])) {
+		if (GUI.Button (new Rect (25, 350, extraw, 85), btnTexture , testGUIskin.customStyles [4])) {
 			StartCoroutine (PlaySingleSound (3));
 		}
-		if (GUI.Button (new Rect (30 + wlx,350,wlx,85), "3", guiStyle2) || (e.type == EventType.KeyDown && (e.keyCode == KeyCode.Alpha3 || e.keyCode == KeyCode.Keypad3))){
+		if (GUI.Button (new Rect (30 + extraw,350,extraw,85), "3", guiStyle2) || (e.type == EventType.KeyDown && (e.keyCode == KeyCode.Alpha3 || e.keyCode == KeyCode.Keypad3))){
 			if (!pubvar.xEnd) {modifyoxs(testnum,3,pubvar.xoopt3);}
 		}
 
 		GUI.Label(new Rect (0, 440, 20, 85), "4", guiStyle);
-		if (GUI.Button (new Rect (25, 440, wlx, 85), btnTexture , testGUIskin.customStyles [5])) {
+		if (GUI.Button (new Rect (25, 440, extraw, 85), btnTexture , testGUIskin.customStyles [5])) {
 			StartCoroutine (PlaySingleSound (4));
 		}
-		if (GUI.Button (new Rect (30 + wlx ,440,wlx,85), "4", guiStyle2) || (e.type == EventType.KeyDown && (e.keyCode == KeyCode.Alpha4 || e.keyCode == KeyCode.Keypad4))){
+		if (GUI.Button (new Rect (30 + extraw ,440,extraw,85), "4", guiStyle2) || (e.type == EventType.KeyDown && (e.keyCode == KeyCode.Alpha4 || e.keyCode == KeyCode.Keypad4))){
 			if (!pubvar.xEnd) {	modifyoxs(testnum,4,pubvar.xoopt4);}
 		}
 
@@ -158,18 +158,18 @@ public class t6SceneCode : MonoBehaviour {
 		pubvar.xoopt4 = pubvar.mydic.fn [pubvar.myoptions [4]];
 
 		// This is the slot of the current item, for example base 10 plus item 2 gives 12.
-		int zzx = pubvar.xitem + xitembase;
+		int xitemx = pubvar.xitem + xitembase;
 
-		pubvar.mypick.tx [ zzx] = pubvar.myoptions [5];
-		pubvar.mypick.pwid [zzx] = pubvar.myoptions [0];
-		pubvar.mypick.myopt1num [zzx] = pubvar.myoptions [1];
-		pubvar.mypick.myopt1 [zzx] = pubvar.xoopt1;
-		pubvar.mypick.myopt2num [zzx] = pubvar.myoptions [2];
-		pubvar.mypick.myopt2 [zzx] = pubvar.xoopt2;
-		pubvar.mypick.myopt3num [zzx] = pubvar.myoptions [3];
-		pubvar.mypick.myopt3 [zzx] = pubvar.xoopt3;
-		pubvar.mypick.myopt4num [zzx] = pubvar.myoptions [4];
-		pubvar.mypick.myopt4 [zzx] = pubvar.xoopt4;
+		pubvar.mypick.tx [ xitemx] = pubvar.myoptions [5];
+		pubvar.mypick.pwid [xitemx] = pubvar.myoptions [0];
+		pubvar.mypick.myopt1num [xitemx] = pubvar.myoptions [1];
+		pubvar.mypick.myopt1 [xitemx] = pubvar.xoopt1;
+		pubvar.mypick.myopt2num [xitemx] = pubvar.myoptions [2];
+		pubvar.mypick.myopt2 [xitemx] = pubvar.xoopt2;
+		pubvar.mypick.myopt3num [xitemx] = pubvar.myoptions [3];
+		pubvar.mypick.myopt3 [xitemx] = pubvar.xoopt3;
+		pubvar.mypick.myopt4num [xitemx] = pubvar.myoptions [4];
+		pubvar.mypick.myopt4 [xitemx] = pubvar.xoopt4;
 		xxx.myCloseWin();
 		StartCoroutine (Play4Sound ());
 	}
@@ -177,7 +177,7 @@ public class t6SceneCode : MonoBehaviour {
 	
 	void modifyoxs (int tt, int x1, string y1)
 	{
-		int zzx = pubvar.xitem + xitembase;
+		int xitemx = pubvar.xitem + xitembase;
 
 		// Stop any playback still running so its highlight steps cannot continue into the next
 		// item. Then clear all highlights.
@@ -189,13 +189,13 @@ public class t6SceneCode : MonoBehaviour {
 		// myoptions[0].
 		if (pubvar.myoptions [0] == pubvar.myoptions [x1]) {
 			pubvar.oxs [0, tt] = pubvar.oxs [0, tt] + 1;
-			pubvar.mypick.rightwrong [zzx] = true;
+			pubvar.mypick.rightwrong [xitemx] = true;
 		} else {
 			pubvar.oxs [1, tt] = pubvar.oxs [1, tt] + 1;
-			pubvar.mypick.rightwrong [zzx] = false;
+			pubvar.mypick.rightwrong [xitemx] = false;
 		}
 
-		pubvar.mypick.youranswer [zzx] = x1.ToString ();
+		pubvar.mypick.youranswer [xitemx] = x1.ToString ();
 
 		// When GenItems yields no further item, the test ends here rather than waiting for the
 		// timer.
@@ -216,11 +216,11 @@ public class t6SceneCode : MonoBehaviour {
 
 		// Options 1–4 play in order. Each step highlights the current button and restores the
 		// previous one.
-		for (int ja = 1; ja <= 4; ja++) {
-			string soundFile = pubvar.mydic.fn [pubvar.myoptions [ja]];	
+		for (int whx = 1; whx <= 4; whx++) {
+			string soundFile = pubvar.mydic.fn [pubvar.myoptions [whx]];	
 			yaudio.clip = (AudioClip) Resources.Load ("voices/" + soundFile);
 			yaudio.Play ();
-			switch (ja) {
+			switch (whx) {
 			case 1:
 				testGUIskin.customStyles [2].normal.background = ytmp;
 				break;
@@ -257,8 +257,8 @@ public class t6SceneCode : MonoBehaviour {
 	}
 
 	void rePaintBtn(){
-		for (int ixc = 2; ixc <=5; ixc ++) {
-			testGUIskin.customStyles [ixc].normal.background = xtmp;
+		for (int j = 2; j <=5; j ++) {
+			testGUIskin.customStyles [j].normal.background = xtmp;
 		}
 	}
 }
