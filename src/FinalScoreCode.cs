@@ -107,7 +107,7 @@ public class FinalScoreCode : MonoBehaviour {
 
 		// A zero total is never uploaded, and the ScoreAlreadySent flag stops a second upload
 		// after re-entering the scene.
-		if(pubvar.oxs[0,0]!=0 && pubvar.ScoreAlreadySent==false){ 
+		if(pubvar.oxs[0,0]!=0 && !pubvar.ScoreAlreadySent){ 
 			StartCoroutine(SaveScoreToDB());
 		} 
 	}
@@ -141,7 +141,7 @@ public class FinalScoreCode : MonoBehaviour {
 		} 
 		
 		// The retry button appears only after a failed upload, and is hidden while its upload runs.
-		if(sendStatus==false && GUI.Button(new Rect(412,625,200,50), pubvar.StrTable[159], guiStyle2)){
+		if(!sendStatus && GUI.Button(new Rect(412,625,200,50), pubvar.StrTable[159], guiStyle2)){
 			sendStatus=true;
 			myMsg2=string.Empty;
 			StartCoroutine(SaveScoreToDB());

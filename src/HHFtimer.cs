@@ -22,21 +22,13 @@ public class HHFtimer : MonoBehaviour
 
     public bool TestXOver()
     {
-	if (pubvar.timeRemaining <= 0)
-	{
-	    return true;
-	}
-	else
-	{
-	    return false;
-	}
+	return pubvar.timeRemaining <= 0;
     }
 
     public string timeStr(float timenum)
     {
 	int minutes = (int)(timenum / 60);
 	int seconds = (int) (timenum % 60);
-	string xstr = minutes.ToString("00") + ":" + seconds.ToString("00");
-	return xstr;
+	return minutes.ToString("00") + ":" + seconds.ToString("00");
     }
 }

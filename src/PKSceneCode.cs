@@ -46,7 +46,7 @@ public class PKSceneCode : MonoBehaviour
        pubvar.oxs[2, testnum] = 0;
        pubvar.xEnd = false;
 
-       if (xxx.GenItems(true)==true)
+       if (xxx.GenItems(true))
        {
           StartCoroutine(XPKtest());
        }
@@ -104,7 +104,7 @@ public class PKSceneCode : MonoBehaviour
        guiStyle.wordWrap = true;
        guiStyle.normal.textColor = Color.red;
        guiStyle.fontSize = 64;
-       GUI.Label(new Rect(0,1 * 64, pubvar.myScreenW, 380), pubvar.xtarget, guiStyle);
+       GUI.Label(new Rect(0,64, pubvar.myScreenW, 380), pubvar.xtarget, guiStyle);
        guiStyle.wordWrap = false;
 
        if (GUI.Button(new Rect(pubvar.myScreenW-130, 5, 120, 60), btn2Texture,testGUIskin.customStyles[6]))
@@ -139,7 +139,7 @@ public class PKSceneCode : MonoBehaviour
 	      promptTxt = "";
 	      ContNum = ContNum + 1;
 	      pubvar.timeRemaining = 18f;
-	      if(pubvar.xEnd!=true)
+	      if(!pubvar.xEnd)
 	      {
 	        modifyoxs();
 	      }
@@ -151,7 +151,7 @@ public class PKSceneCode : MonoBehaviour
 	      promptTxt  = string.Empty;
 	      ContNum = 0;
 	      pubvar.timeRemaining = 18f;
-	      if(pubvar.xEnd!=true)
+	      if(!pubvar.xEnd)
 	      {
 	         modifyoxs();
 	      }
@@ -165,9 +165,9 @@ public class PKSceneCode : MonoBehaviour
 	      pubvar.xtarget=pubvar.xoopt1;
        }
 
-       GUI.Label(new Rect(pubvar.myScreenW/2,450,pubvar.myScreenW/2,50), pubvar.StrTable[146] + "<color=red>"+(pubvar.xitem)+"</color>" + pubvar.StrTable[40] + pubvar.StrTable[147] + "<color=blue>" + ContNum + "</color>" + pubvar.StrTable[148], guiStyle);
+       GUI.Label(new Rect(pubvar.myScreenW/2,450,pubvar.myScreenW/2,50), pubvar.StrTable[146] + "<color=red>"+pubvar.xitem+"</color>" + pubvar.StrTable[40] + pubvar.StrTable[147] + "<color=blue>" + ContNum + "</color>" + pubvar.StrTable[148], guiStyle);
 
-       if(pubvar.xEnd!=true)
+       if(!pubvar.xEnd)
        {
           // stopBtnTxt is set only while the test runs, so the label keeps its last value after xEnd.
           stopBtnTxt = pubvar.StrTable[41];
@@ -228,7 +228,7 @@ public class PKSceneCode : MonoBehaviour
    {
 	StopAllCoroutines();
 	foreach (AudioSource a in GetComponents<AudioSource>()) Destroy(a);
-	if (xxx.GenItems(true)==true)
+	if (xxx.GenItems(true))
 	{
 	   StartCoroutine(XPKtest());
 	}

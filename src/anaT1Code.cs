@@ -41,7 +41,7 @@ public class anaT1Code : MonoBehaviour
        // Finds the first wrong answer and uses it as the starting item.
        for(i=1;i<=pubvar.numWdLearn;i++)
        {
-	       if(pubvar.mypick.rightwrong[(i+xitembase)]!=true)
+	       if(!pubvar.mypick.rightwrong[i+xitembase])
 	       {
 	          pubvar.xitem = i;
 		  break;
@@ -55,7 +55,7 @@ public class anaT1Code : MonoBehaviour
 
        // With no errors the errors-only filter would have nothing to show, so it starts off and at
        // item 1.
-       if(allO ==true)
+       if(allO)
        {
 	   toggleErrOnly = false;
            pubvar.xitem = 1;

@@ -44,7 +44,7 @@ public class anaT2Code : MonoBehaviour
        // Same first-wrong-answer search as the test 1 review, offset by this test's base.
        for(i=1;i<=pubvar.numWdLearn;i++)
        {
-	       if(pubvar.mypick.rightwrong[(i+xitembase)]!=true)
+	       if(!pubvar.mypick.rightwrong[i+xitembase])
 	       {
 	          pubvar.xitem = i;
 		  break;
@@ -56,7 +56,7 @@ public class anaT2Code : MonoBehaviour
            allO = true;
        }
 
-       if(allO ==true)
+       if(allO)
        {
 	   toggleErrOnly = false;
            pubvar.xitem = 1;

@@ -10,7 +10,7 @@ public class mainscenecode1 : MonoBehaviour {
 	public Texture2D emailTexture;
 	public Texture2D pwdTexture;
 	
-	private int tmpTogg;
+	private int savePwd;
 
 	private myLogin xlogin = new myLogin();
 	private pubvar xxx = new pubvar();
@@ -38,7 +38,7 @@ public class mainscenecode1 : MonoBehaviour {
 
 		pubvar.stringOfEmail = PlayerPrefs.GetString ("PlayerEmail");
 		pubvar.stringOfPwd = PlayerPrefs.GetString ("stringOfPwd");
-		tmpTogg = PlayerPrefs.GetInt ("SavePwd");
+		savePwd = PlayerPrefs.GetInt ("SavePwd");
 
 		pubvar.aa1 = xxx.MakeTex(2, 2, new Color32(200, 200, 200, 255));
 		pubvar.aa2 = xxx.MakeTex(2, 2, new Color32(243, 246, 250, 255));
@@ -126,7 +126,7 @@ public class mainscenecode1 : MonoBehaviour {
 		
 		GUI.Box (new Rect ((pubvar.myScreenW-700)/2, 152, 700, 126), "");
 		GUI.DrawTexture (new Rect ((pubvar.myScreenW-700)/2 + 10, 165, 35, 35), emailTexture);
-		guiStyle2 = (GUI.skin.textField);
+		guiStyle2 = GUI.skin.textField;
 		guiStyle2.fontSize = 28;
 		guiStyle2.alignment = TextAnchor.MiddleLeft;
 		pubvar.stringOfEmail = GUI.TextField (new Rect ((pubvar.myScreenW-700)/2 + emailTexture.width + 20,160, 700-emailTexture.width-40, 50), pubvar.stringOfEmail, guiStyle2);
@@ -134,19 +134,7 @@ public class mainscenecode1 : MonoBehaviour {
 		GUI.DrawTexture (new Rect ((pubvar.myScreenW-700)/2 + 10, 228, 35, 35), pwdTexture);
 		pubvar.stringOfPwd = GUI.PasswordField (new Rect ((pubvar.myScreenW-700)/2 + emailTexture.width + 20, 220, 700-emailTexture.width-40, 50), pubvar.stringOfPwd, '*', 40, guiStyle2);
 
-		bool tmpToggbool;
-		if (tmpTogg != 0){
-			tmpToggbool = true;
-		} else {
-			tmpToggbool = false;
-		}
-		tmpToggbool = GUI.Toggle (new Rect ((pubvar.myScreenW - 700) / 2 + emailTexture.width + 20, 280, 70, 70), tmpToggbool, pubvar.StrTable[141], (testGUIskin.customStyles[0]));
-
-		if (tmpToggbool) {
-			tmpTogg = 1;
-		} else {
-			tmpTogg = 0;
-		}
+		savePwd = GUI.Toggle (new Rect ((pubvar.myScreenW - 700) / 2 + emailTexture.width + 20, 280, 70, 70), savePwd != 0, pubvar.StrTable[141], testGUIskin.customStyles[0]) ? 1 : 0;
 
 		guiStyle.fontSize = 28;
 		guiStyle.wordWrap = true;
@@ -158,7 +146,7 @@ public class mainscenecode1 : MonoBehaviour {
 
 
 		guiStyle.alignment = TextAnchor.MiddleRight;
-		guiStyle3 = (GUI.skin.button);
+		guiStyle3 = GUI.skin.button;
 
 
 		guiStyle3.fontSize = 36;
@@ -177,8 +165,8 @@ public class mainscenecode1 : MonoBehaviour {
 		if (GUI.Button (new Rect (5 * pubvar.myScreenW / 8, 618, pubvar.myScreenW / 4 - 5, 120), pubvar.StrTable[8], guiStyle3)) {
 			
 			PlayerPrefs.SetString ("PlayerEmail", pubvar.stringOfEmail);
-			PlayerPrefs.SetInt ("SavePwd", tmpTogg);
-			if (tmpTogg != 0) {
+			PlayerPrefs.SetInt ("SavePwd", savePwd);
+			if (savePwd != 0) {
 				PlayerPrefs.SetString ("stringOfPwd", pubvar.stringOfPwd);
 			} else {
 				PlayerPrefs.DeleteKey ("stringOfPwd");
