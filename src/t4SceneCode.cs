@@ -221,8 +221,7 @@ public class t4SceneCode : MonoBehaviour
     /// most three slots may differ, or whx would pass the end of selectedfakestr.
     /// </summary>
     void X4test(){
-        int whx;
-        whx=0;
+        int whx=0;
         pubvar.xoopt1=string.Empty;
         pubvar.xoopt2 = string.Empty;
         pubvar.xoopt3 = string.Empty;
@@ -339,19 +338,18 @@ public class t4SceneCode : MonoBehaviour
         int icnt=0;
         for (int i = 0; i < blen; i++)
         {
-            char tem = orgx[i];
-            kk =(int)(tem);
-            if (kk <= 122 && kk >= 97)  //lower case
+            kk = orgx[i];
+            if (kk <= 'z' && kk >= 'a')  //lower case
             {
-                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 97,1] + orgx.Substring (i + 1, blen-i-1);
-                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 97,2] + orgx.Substring (i + 1, blen-i-1);
-                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 97,3] + orgx.Substring (i + 1, blen-i-1);
+                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 'a',1] + orgx.Substring (i + 1, blen-i-1);
+                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 'a',2] + orgx.Substring (i + 1, blen-i-1);
+                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 'a',3] + orgx.Substring (i + 1, blen-i-1);
             }
-            if (kk <= 90 && kk >= 65)  //upper case
+            if (kk <= 'Z' && kk >= 'A')  //upper case
             {
-                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 65, 1].ToUpper()+ orgx.Substring (i + 1, blen-i-1);
-                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 65, 2].ToUpper()+ orgx.Substring (i + 1, blen-i-1);
-                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 65, 3].ToUpper()+ orgx.Substring (i + 1, blen-i-1);
+                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 'A', 1].ToUpper()+ orgx.Substring (i + 1, blen-i-1);
+                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 'A', 2].ToUpper()+ orgx.Substring (i + 1, blen-i-1);
+                fakestr[icnt++] = orgx.Substring (0, i) + faketable[kk - 'A', 3].ToUpper()+ orgx.Substring (i + 1, blen-i-1);
             }
 
             if(icnt>=9){
@@ -422,17 +420,14 @@ public class t4SceneCode : MonoBehaviour
         whichrnt = -1;
         int txtlen=0;
 
-        rntstr= inx.Split(" "[0]);
+        rntstr= inx.Split(' ');
         for (int i = 0; i < rntstr.Length; i++)
         {
             if (rntstr[i].Length> txtlen)
             {
                 txy=rntstr[i];
                 txtlen=txy.Length;
-                if (i>=0)
-                {
-                    whichrnt = i;
-                }
+                whichrnt = i;
             }
         }
         return txy;		
