@@ -29,7 +29,7 @@ public class bargraph6 : MonoBehaviour {
 
 		waitTime = new WaitForSeconds(2);
 
-		StartCoroutine(startTests());
+		StartCoroutine(setupGraph());
 	}
 
 	void OnGUI() {
@@ -42,16 +42,16 @@ public class bargraph6 : MonoBehaviour {
 		}
 	}
 
-	IEnumerator startTests() {
+	IEnumerator setupGraph() {
 		// Graph settings are applied only after the first frame has finished rendering.
 		yield return new WaitForEndOfFrame();
 
-		//Title tests
+		//Title
 		graph.graphTitleString = pubvar.myTitle;
 		graph.yAxisTitleString = pubvar.StrTable[170];
 		graph.xAxisTitleOffset = new Vector2(165, -35);
 
-		//Labels and Ticks tests
+		//Labels and Ticks
 		graph.graphType = WMG_Axis_Graph.graphTypes.bar_side;
 		graph.orientationType = WMG_Axis_Graph.orientationTypes.horizontal;
 		graph.barWidth = 50;
@@ -72,17 +72,17 @@ public class bargraph6 : MonoBehaviour {
 
 		graph.hideYLabels = true;
 
-		//Series tests
+		//Series
 		graph.deleteSeries();
 		graph.deleteSeries();
 		// Series are added only after the deletes, so the graph shows just these six.
 		addSeriesWithData();
 
-		StartCoroutine(legendTests());
+		StartCoroutine(setupLegend());
 	}
 
-	IEnumerator legendTests() {
-		//Legend tests
+	IEnumerator setupLegend() {
+		//Legend
 		graph.legend.legendType = WMG_Legend.legendTypes.Bottom;
 		graph.legend.legendEntryWidth = 65;
 		graph.legend.legendEntryHeight = 14;
@@ -95,7 +95,7 @@ public class bargraph6 : MonoBehaviour {
 	}
 
     void addSeriesWithData() {
-		//Theses tests require new data for each series
+		//Each series gets its own data
 		WMG_Series series = graph.addSeries();
 		series.lineScale = 0.1f;
 		series.pointColor = new Color(1,0,0,1);
@@ -105,48 +105,42 @@ public class bargraph6 : MonoBehaviour {
 		List<Vector2> pointValues = new List<Vector2>();
 		// Sections use indexes 1 to 6 and index 0 is skipped, so testTitles and grphScores need at
 		// least seven entries. Scores should stay within the 0 to 100 axis.
-		float a = pubvar.grphScores[1];
-		pointValues.Add(new Vector2(1, a));
+		pointValues.Add(new Vector2(1, pubvar.grphScores[1]));
 		series.pointValues = pointValues;
 
 		series = graph.addSeries();
 		series.pointColor = new Color(0,1,0,1);
 		series.seriesName = pubvar.testTitles[2].Substring(0, 3);
 		pointValues = new List<Vector2>();
-		float b = pubvar.grphScores[2];
-		pointValues.Add(new Vector2(1, b));
+		pointValues.Add(new Vector2(1, pubvar.grphScores[2]));
 		series.pointValues = pointValues;
 
 		series = graph.addSeries();
 		series.pointColor = new Color(0,0,1,1);
 		series.seriesName = pubvar.testTitles[3].Substring(0, 3);
 		pointValues = new List<Vector2>();
-		float c = pubvar.grphScores[3];
-		pointValues.Add(new Vector2(1, c));
+		pointValues.Add(new Vector2(1, pubvar.grphScores[3]));
 		series.pointValues = pointValues;
 
 		series = graph.addSeries();
 		series.pointColor = new Color(1,1,0,1);
 		series.seriesName = pubvar.testTitles[4].Substring(0, 3);
 		pointValues = new List<Vector2>();
-		float d = pubvar.grphScores[4];
-		pointValues.Add(new Vector2(1, d));
+		pointValues.Add(new Vector2(1, pubvar.grphScores[4]));
 		series.pointValues = pointValues;
 
 		series = graph.addSeries();
 		series.pointColor = new Color(1,0,1,1);
 		series.seriesName = pubvar.testTitles[5].Substring(0, 3);
 		pointValues = new List<Vector2>();
-		float g = pubvar.grphScores[5];
-		pointValues.Add(new Vector2(1, g));
+		pointValues.Add(new Vector2(1, pubvar.grphScores[5]));
 		series.pointValues = pointValues;
 
 		series = graph.addSeries();
 		series.pointColor = new Color(0,1,1,1);
 		series.seriesName = pubvar.testTitles[6].Substring(0, 3);
 		pointValues = new List<Vector2>();
-		float i = pubvar.grphScores[6];
-		pointValues.Add(new Vector2(1, i));
+		pointValues.Add(new Vector2(1, pubvar.grphScores[6]));
 		series.pointValues = pointValues;
     }
 }
