@@ -20,8 +20,8 @@ public class anaT2Code : MonoBehaviour
    int testnum=2;
 
    /// <summary>
-   /// Read from the static when this component is created, so mypicknum must already hold this
-   /// test's block start. For example, 100 gives a base of 99 and items from 100.
+   /// Read from the static when this component is created: test 2's block follows test 1's
+   /// mypicknum-1 items, so with mypicknum 101 the base is 100 and items start at 101.
    /// </summary>
    int xitembase = pubvar.mypicknum - 1;
 

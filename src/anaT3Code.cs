@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Quiz screen for test 3: shows an English target word with four text options, plays its
+/// Review screen for test 3: shows an English target word with four text options, plays its
 /// pronunciation, and steps through this test's slice of the shared pick arrays.
 /// </summary>
 public class anaT3Code : MonoBehaviour {

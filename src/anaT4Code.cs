@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Quiz screen for test 4: same flow as test 3 with an English target, four text options and
+/// Review screen for test 4: same flow as test 3 with an English target, four text options and
 /// pronunciation playback, using its own slice of the shared arrays.
 /// </summary>
 public class anaT4Code : MonoBehaviour {

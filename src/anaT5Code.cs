@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Quiz screen for test 5: shows a Chinese target word, and the four options are sound buttons that
+/// Review screen for test 5: shows a Chinese target word, and the four options are sound buttons that
 /// each play an audio file.
 /// </summary>
 public class anaT5Code : MonoBehaviour {

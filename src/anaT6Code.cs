@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Quiz screen for test 6: shows an English target word, and the four options are sound buttons
+/// Review screen for test 6: shows an English target word, and the four options are sound buttons
 /// that each play an audio file.
 /// </summary>
 public class anaT6Code : MonoBehaviour {
